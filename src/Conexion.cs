@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Data.SqlTypes;
+using System.Configuration;
 
 namespace Punto_venta
 {
     internal class Conexion
     {
-        private string connectionString = "datasource=sql398.main-hosting.eu;port=3306;username=DB_USER_PLACEHOLDER;password=DB_PASSWORD_PLACEHOLDER;database=DB_NAME_PLACEHOLDER;";
+        private string connectionString = ConfigurationManager.ConnectionStrings["punto_venta"].ConnectionString;
         public void ejecutaSentencia(string consulta)
         {
             MySqlConnection conexion = new MySqlConnection(connectionString);
@@ -909,11 +910,12 @@ namespace Punto_venta
             return sucursales;
         }
 
-        public DatosSesion buscarDatosSesion(string consulta)
+        public DatosSesion buscarDatosSesion(string consulta, params MySqlParameter[] parametros)
         {
             MySqlConnection conexion = new MySqlConnection(connectionString);
             MySqlCommand comando = new MySqlCommand(consulta, conexion);
             comando.CommandTimeout = 60;
+            comando.Parameters.AddRange(parametros);
             MySqlDataReader reader = null;
             DatosSesion datosSesion = null;
 
