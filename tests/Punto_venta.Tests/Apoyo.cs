@@ -80,8 +80,9 @@ namespace Punto_venta.Tests
         }
 
         /// <summary>
-        /// Answers the message boxes that open from now on, in turn, and keeps their texts. Under
-        /// Mono a message box is a Form in Application.OpenForms.
+        /// Answers the dialogs that open from now on, in turn, and keeps their texts: a message
+        /// box's message (under Mono it is a Form in Application.OpenForms), or another dialog's
+        /// title.
         /// </summary>
         public static List<string> Responde(params DialogResult[] respuestas)
         {
@@ -92,9 +93,10 @@ namespace Punto_venta.Tests
             {
                 foreach (Form forma in Application.OpenForms)
                 {
-                    if (forma.GetType().Name != "MessageBoxForm" || !vistas.Add(forma))
+                    if (!forma.Modal || !vistas.Add(forma))
                         continue;
-                    textos.Add((string)forma.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(forma));
+                    FieldInfo mensaje = forma.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    textos.Add(mensaje == null ? forma.Text : (string)mensaje.GetValue(forma));
                     forma.DialogResult = respuestas[textos.Count - 1];
                     if (textos.Count == respuestas.Length)
                         reloj.Dispose();
