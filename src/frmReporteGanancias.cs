@@ -84,6 +84,8 @@ namespace Punto_venta
                 text3 = "select art_id_articulo, art_codigo, art_descripcion,0 as cantidad,0 as pupromedio, count(art_id_articulo) as cantidadvendidos, format(avg(dv_precio) ,2)as pvpromedio from venta_o join detalle_venta_o on ven_id_venta=dv_id_venta join articulo_o on art_id_articulo= dv_id_articulo  where ven_fecha between '" + text + "' and '" + text2 + "' and ven_id_sucursal='" + idSucursal + "'" + filtroHistorial + " group by art_descripcion order by art_descripcion";
                 list = objConexion.buscarGanancias(text3);
                 pobladaDatos(list, fila);
+                // Written once both passes are in, so a search that finds nothing shows 0.00.
+                txtTotal.Text = Utilerias.toDecimal(totalganancias);
             }
             catch (Exception e)
             {
@@ -119,9 +121,6 @@ namespace Punto_venta
                 ganancia = totalventa - totalcompra;
                 fila[7] = Utilerias.toDecimal(ganancia);
                 totalganancias += ganancia;
-                // The total box is updated only inside the loop. If both lists are empty, it keeps
-                // its previous text.
-                txtTotal.Text = Utilerias.toDecimal(totalganancias);
                 dgvGanancias.Rows.Add(fila);
             }
             dgvGanancias.ClearSelection();
