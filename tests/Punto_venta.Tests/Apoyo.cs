@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -21,18 +22,15 @@ namespace Punto_venta.Tests
         /// </summary>
         public static long Ejecuta(string sql, params object[] valores)
         {
-            using (MySqlConnection conexion = new MySqlConnection(ConfigurationManager.ConnectionStrings["punto_venta"].ConnectionString))
-            {
-                conexion.Open();
-                MySqlCommand comando = new MySqlCommand(sql, conexion);
-                for (int i = 0; i < valores.Length; i++)
-                    comando.Parameters.AddWithValue("@p" + i, valores[i]);
-                comando.ExecuteNonQuery();
-                return comando.LastInsertedId;
-            }
+            return Comando(sql, valores, comando => { comando.ExecuteNonQuery(); return comando.LastInsertedId; });
         }
 
         public static string Valor(string sql, params object[] valores)
+        {
+            return Comando(sql, valores, comando => Convert.ToString(comando.ExecuteScalar(), CultureInfo.InvariantCulture));
+        }
+
+        private static T Comando<T>(string sql, object[] valores, Func<MySqlCommand, T> accion)
         {
             using (MySqlConnection conexion = new MySqlConnection(ConfigurationManager.ConnectionStrings["punto_venta"].ConnectionString))
             {
@@ -40,7 +38,7 @@ namespace Punto_venta.Tests
                 MySqlCommand comando = new MySqlCommand(sql, conexion);
                 for (int i = 0; i < valores.Length; i++)
                     comando.Parameters.AddWithValue("@p" + i, valores[i]);
-                return Convert.ToString(comando.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
+                return accion(comando);
             }
         }
 
