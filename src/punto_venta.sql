@@ -18,7 +18,7 @@ CREATE TABLE usuario_o (
   usu_id_usuario INT AUTO_INCREMENT PRIMARY KEY,
   usu_usuario VARCHAR(50) NOT NULL UNIQUE,
   usu_nombre VARCHAR(100) NOT NULL,
-  usu_contrasena VARCHAR(100) COLLATE utf8mb4_bin NOT NULL,
+  usu_contrasena VARCHAR(100) COLLATE utf8mb4_bin NOT NULL, -- compared letter case and all
   usu_rol VARCHAR(20) NOT NULL DEFAULT '',
   usu_estatus VARCHAR(20) NOT NULL DEFAULT '',
   usu_id_sucursal INT NOT NULL,
