@@ -360,14 +360,15 @@ namespace Punto_venta
                         if (dc.Visible && tipoceldacolumna == "DataGridViewTextBoxCell")
                         {
                             valorCelda = dc.Value.ToString();
-                            // Position 1 is the description, 3 is the importe and 4 is the precio.
-                            // Position 2 is read but ignored.
+                            // Position 1 is the description, 2 the quantity, 3 the importe and 4
+                            // the precio.
                             switch (cont)
                             {
                                 case 1:
                                     descrip = valorCelda;
                                     break;
                                 case 2:
+                                    cantidad = parseaadecimal(valorCelda);
                                     break;
                                 case 3:
                                     importe = parseaadecimal(valorCelda);

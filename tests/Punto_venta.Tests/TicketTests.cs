@@ -16,12 +16,12 @@ namespace Punto_venta.Tests
             string impresora = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["impresoraTicket"]);
             File.Delete(impresora);
             DataGridView grid = new DataGridView { AllowUserToAddRows = false };
-            foreach (string columna in new[] { "colDescripcion", "colCodigo", "colImporte", "colPrecio", "colId" })
+            foreach (string columna in new[] { "colDescripcion", "colCantidad", "colImporte", "colPrecio", "colId" })
                 grid.Columns.Add(columna, columna);
             grid.Columns["colId"].Visible = false;
             grid.Columns.Add(new DataGridViewButtonColumn { Name = "colQuitar" });
-            grid.Rows.Add("Cable USB", "C1", "71.00", "35.50", "7");
-            grid.Rows.Add("Protector de pantalla templado", "P2", "1,250.00", "1250.00", "8");
+            grid.Rows.Add("Cable USB", "2", "71.00", "35.50", "7");
+            grid.Rows.Add("Protector de pantalla templado", "1", "1,250.00", "1250.00", "8");
 
             new Utilerias().imprimeticket(15, "Cajera Uno", grid, 1321, 21, 1300, 1500, 200);
 
@@ -42,8 +42,8 @@ namespace Punto_venta.Tests
                 "",
                 "Articulo         Cant  Importe    Precio",
                 "----------------------------------------",
-                "Cable USB           0    71.00     35.50",
-                "Protector de pan    0  1250.00   1250.00",
+                "Cable USB           2    71.00     35.50",
+                "Protector de pan    1  1250.00   1250.00",
                 "----------------------------------------",
                 "Subtotal                         1321.00",
                 "Descuento                          21.00",
