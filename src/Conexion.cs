@@ -24,6 +24,8 @@ namespace Punto_venta
             {
                 Console.WriteLine(this.GetType().FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "." + exp.ToString());
                 LogController.WriteLog(this.GetType().FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "." + exp.ToString());
+                // The caller must not go on as if the change were written.
+                throw;
             }
             finally
             {

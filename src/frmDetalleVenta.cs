@@ -120,10 +120,10 @@ namespace Punto_venta
 
             String sql = "INSERT INTO venta_o (ven_id_venta, ven_pesos, ven_dolar, ven_tarjeta, ven_fecha, ven_id_usuario, ven_id_sucursal, ven_id_cuenta,ven_totalpesos,"+
                         "ven_cambio,ven_credito,ven_id_cliente,ven_saldofecha,ven_observaciones,ven_tipotransaccion) "+
-                        "VALUES (NULL, '0', '0', '0', '"+fecha+"', '"+objSesion.Idusuario+"', '"+objSesion.Idsucursal+"', '"+objSesion.Idcuenta+"','"+escapaSql(total)+"','"+ escapaSql(total)+"','0','','','','Devolucion')";
+                        "VALUES (NULL, '0', '0', '0', '"+fecha+"', '"+objSesion.Idusuario+"', '"+objSesion.Idsucursal+"', '"+objSesion.Idcuenta+"','"+escapaSql(ventaDevolucion)+"','"+ escapaSql(total)+"','0','','','','Devolucion')";
 
             // A result of 0 means no return sale id came back. In that case nothing is marked,
-            // restocked or logged.
+            // restocked or logged, and the caller is not told of a return.
             long idventa = objConexion.ejecutaSentenciaID(sql);
             if (idventa != 0)
             {
@@ -154,6 +154,10 @@ namespace Punto_venta
 
                     Utilerias.ImprimeMensajeInfo("Devolución realizada de manera exitosa");
                     agregaArticulo(idArticulo, nombreusuario);
+
+                    // Setting DialogResult closes the form when it is shown modally and tells the
+                    // caller a return was made.
+                    this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -180,9 +184,9 @@ namespace Punto_venta
                      "VALUES (NULL, '" + escapaSql(codigoarticulo) + "', '" + 1+ "', '" + escapaSql(nombreusuario) + "', '" + fecha + "', '" + objSesion.Idsucursal + "', '" + objSesion.Idcuenta + "')";
                     objConexion.ejecutaSentencia(sql2);
 
-                    // The count read above, plus the single returned unit, is written back as an
-                    // absolute value.
-                    Cantidad_devolucion = Int32.Parse(cantidad_articulo) + 1;
+                    // insertaDevolucion has already put the returned unit back, so the count read
+                    // above is written back as it is; adding one here would count the unit twice.
+                    Cantidad_devolucion = Int32.Parse(cantidad_articulo);
                     String act_articulo = "UPDATE articulo_o SET art_cantidad = '" + Cantidad_devolucion + "' " +
                                     "WHERE art_codigo = '" + escapaSql(codigoarticulo) + "' and art_id_sucursal ='" + objSesion.Idsucursal + "' and art_id_cuenta=" + objSesion.Idcuenta;
 
@@ -237,10 +241,6 @@ namespace Punto_venta
                             String idDetalleVenta = dgvDetalleSolo.Rows[e.RowIndex].Cells["colIdDetalleVenta"].Value.ToString();
 
                             insertaDevolucion(precio, idArticulo, objSesion.NombreUsuario,idDetalleVenta);
-
-                                    // Setting DialogResult closes the form when it is shown
-                                    // modally and tells the caller a return was made.
-                                    this.DialogResult = DialogResult.OK;
 
 
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace Punto_venta.Tests
@@ -54,6 +55,8 @@ namespace Punto_venta.Tests
         {
             DatosSesion sesion = Apoyo.NuevaSesion();
             long articulo = Articulo(sesion, "C1", "Celular", 150, 0);
+            // A numeric code that equals the article's id: the unit still goes back once.
+            Apoyo.Ejecuta("update articulo_o set art_codigo=art_id_articulo where art_id_articulo=@p0", articulo);
             long venta = Venta(sesion);
             long linea = Linea(venta, articulo, 140, 10, "");
             frmDetalleVenta forma = new frmDetalleVenta(venta.ToString(), sesion);
@@ -65,7 +68,7 @@ namespace Punto_venta.Tests
             Assert.Equal(new[] { "¿Desea realizar la devolución?", "Devolución realizada de manera exitosa" }, mensajes);
             Assert.Equal(DialogResult.OK, forma.DialogResult);
             string devolucion = Apoyo.Valor("select ven_id_venta from venta_o where ven_tipotransaccion='Devolucion' and ven_id_cuenta=@p0", sesion.Idcuenta);
-            Assert.Equal("140.00", Apoyo.Valor("select ven_totalpesos from venta_o where ven_id_venta=@p0", devolucion));
+            Assert.Equal("-140.00", Apoyo.Valor("select ven_totalpesos from venta_o where ven_id_venta=@p0", devolucion));
             Assert.Equal(articulo + " -140.00", Apoyo.Valor("select concat(dv_id_articulo, ' ', dv_precio) from detalle_venta_o where dv_id_venta=@p0", devolucion));
             Assert.Equal("devuelto", Apoyo.Valor("select dv_estatus from detalle_venta_o where dv_id_detalleventa=@p0", linea));
             Assert.Equal("6", Apoyo.Valor("select art_cantidad from articulo_o where art_id_articulo=@p0", articulo));
@@ -88,6 +91,12 @@ namespace Punto_venta.Tests
             Assert.Equal("0", Apoyo.Valor("select count(*) from venta_o where ven_tipotransaccion='Devolucion' and ven_id_cuenta=@p0", sesion.Idcuenta));
             Assert.Equal("5", Apoyo.Valor("select art_cantidad from articulo_o where art_id_articulo=@p0", articulo));
             forma.Close();
+        }
+
+        [Fact]
+        public void SentenciaQueFallaLlegaAlQueLaLlama()
+        {
+            Assert.Throws<MySqlException>(() => new Conexion().ejecutaSentencia("insert into marca_o (mar_descripcion) values (null)"));
         }
     }
 }
