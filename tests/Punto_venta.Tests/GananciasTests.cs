@@ -51,6 +51,13 @@ namespace Punto_venta.Tests
                 Assert.Equal(new[] { "Funda", "0", "0.00", "0.00", "2", "30.00", "60.00", "60.00" }[columna], grid.Rows[1].Cells[columna].Value);
             }
             Assert.Equal("95.00", Apoyo.Control<TextBox>(forma, "txtTotal").Text);
+
+            // The sales of the 12th fall the day after Hasta and stay out.
+            Busca(forma, new DateTime(2026, 10, 1), new DateTime(2026, 10, 11));
+            Assert.Equal(1, grid.Rows.Count);
+            for (int columna = 0; columna < 8; columna++)
+                Assert.Equal(new[] { "Cable", "10", "12.50", "125.00", "0", "0.00", "0.00", "-125.00" }[columna], grid.Rows[0].Cells[columna].Value);
+            Assert.Equal("-125.00", Apoyo.Control<TextBox>(forma, "txtTotal").Text);
             forma.Close();
         }
 
