@@ -99,6 +99,10 @@ namespace Punto_venta
 
         private void dgvClientes_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A click on the header row arrives with RowIndex -1 and has no cells to read.
+            if (e.RowIndex < 0)
+                return;
+
             // Any content click picks the row, not just the button column. The values are read by
             // column name, so those names must match InitializeComponent.
             objCliente.IdCliente = dgvClientes.Rows[e.RowIndex].Cells["colIdCliente"].Value.ToString();

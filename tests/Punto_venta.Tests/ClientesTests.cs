@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,13 @@ namespace Punto_venta.Tests
             Apoyo.Control<TextBox>(forma, "txtCorreo").Text = "correo";
             Apoyo.Control<Button>(forma, "btnAgregar").PerformClick();
             Assert.Equal(new[] { "Ana O'Brien" }, Apoyo.Celdas(grid, 1));
+
+            // .NET raises a header caption's click with RowIndex -1; Mono's grid does not, so it goes
+            // to the form's handler straight.
+            typeof(frmSeleccionaCliente).GetMethod("dgvClientes_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(forma, new object[] { grid, new DataGridViewCellEventArgs(1, -1) });
+            Assert.Null(cliente.IdCliente);
+            Assert.False(forma.IsDisposed);
 
             Apoyo.Clic(grid, 5, 0);
             Assert.Equal(ana.ToString(), cliente.IdCliente);
