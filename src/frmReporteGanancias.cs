@@ -54,18 +54,18 @@ namespace Punto_venta
         {
             try
             {
-                string text = dtpDe.Value.ToString("yyyy-MM-dd");
+                string fechaDe = dtpDe.Value.ToString("yyyy-MM-dd");
                 // The upper bound is pushed one day ahead so the whole last day is included when
                 // the range compares against it as a date string. The picker's time of day is
                 // dropped by the format.
-                string text2 = dtpHasta.Value.AddDays(1.0).ToString("yyyy-MM-dd");
+                string fechaHasta = dtpHasta.Value.AddDays(1.0).ToString("yyyy-MM-dd");
                 Utilerias.alteracolorfilasGrid(dgvGanancias);
                 dgvGanancias.Rows.Clear();
                 // The first query starts from stock history, so only articles that got stock in
                 // the range appear. Sale price and count come from subqueries and are 0 when
                 // nothing sold.
-                string text3 = "select art_id_articulo,art_codigo, art_descripcion, sum(ha_cantidad) as cantidad, FORMAT(avg(ha_preciounitario),2 ) pupromedio,format(ifnull((select avg(dv_precio)from venta_o join detalle_venta_o on dv_id_venta=ven_id_venta where ven_fecha between '" + text + "' and '" + text2 + "' and ven_id_sucursal='" + idSucursal + "' and dv_id_articulo=art_id_articulo),0),2) as pvpromedio,(select count(dv_precio) from venta_o join detalle_venta_o on dv_id_venta=ven_id_venta where ven_fecha between '" + text + "' and '" + text2 + "' and ven_id_sucursal='" + idSucursal + "' and dv_id_articulo=art_id_articulo) as cantidadvendidos from historial_articulo_o join articulo_o on ha_codigo=art_codigo where ha_id_sucursal='" + idSucursal + "' and ha_id_cuenta=art_id_cuenta and ha_id_sucursal=art_id_sucursal  and ha_fecha between'" + text + "' and '" + text2 + "' group by ha_codigo order by ha_codigo";
-                List<Ganancias> list = objConexion.buscarGanancias(text3);
+                string consulta = "select art_id_articulo,art_codigo, art_descripcion, sum(ha_cantidad) as cantidad, FORMAT(avg(ha_preciounitario),2 ) pupromedio,format(ifnull((select avg(dv_precio)from venta_o join detalle_venta_o on dv_id_venta=ven_id_venta where ven_fecha between '" + fechaDe + "' and '" + fechaHasta + "' and ven_id_sucursal='" + idSucursal + "' and dv_id_articulo=art_id_articulo),0),2) as pvpromedio,(select count(dv_precio) from venta_o join detalle_venta_o on dv_id_venta=ven_id_venta where ven_fecha between '" + fechaDe + "' and '" + fechaHasta + "' and ven_id_sucursal='" + idSucursal + "' and dv_id_articulo=art_id_articulo) as cantidadvendidos from historial_articulo_o join articulo_o on ha_codigo=art_codigo where ha_id_sucursal='" + idSucursal + "' and ha_id_cuenta=art_id_cuenta and ha_id_sucursal=art_id_sucursal  and ha_fecha between'" + fechaDe + "' and '" + fechaHasta + "' group by ha_codigo order by ha_codigo";
+                List<Ganancias> ganancias = objConexion.buscarGanancias(consulta);
                 string[] fila = new string[8];
                 // The totals are reset before both passes so that pressing Buscar again does not
                 // add onto the previous run.
@@ -75,15 +75,15 @@ namespace Punto_venta
                 ganancia = 0.0;
                 // This pass fills idArticuloshistorial with the ids already shown. The filter
                 // below is built from those ids, so the order of these steps matters.
-                pobladaDatos(list, fila);
+                pobladaDatos(ganancias, fila);
                 // With an empty list the clause is left out, because "not in ()" is not valid SQL.
                 string filtroHistorial = idArticuloshistorial.Equals("") ? "" : " and art_id_articulo not in (" + idArticuloshistorial + ")";
                 // The second query adds articles that sold in the range but got no stock in it.
                 // Their added quantity and purchase price are 0, so the whole sale counts as
                 // profit.
-                text3 = "select art_id_articulo, art_codigo, art_descripcion,0 as cantidad,0 as pupromedio, count(art_id_articulo) as cantidadvendidos, format(avg(dv_precio) ,2)as pvpromedio from venta_o join detalle_venta_o on ven_id_venta=dv_id_venta join articulo_o on art_id_articulo= dv_id_articulo  where ven_fecha between '" + text + "' and '" + text2 + "' and ven_id_sucursal='" + idSucursal + "'" + filtroHistorial + " group by art_descripcion order by art_descripcion";
-                list = objConexion.buscarGanancias(text3);
-                pobladaDatos(list, fila);
+                consulta = "select art_id_articulo, art_codigo, art_descripcion,0 as cantidad,0 as pupromedio, count(art_id_articulo) as cantidadvendidos, format(avg(dv_precio) ,2)as pvpromedio from venta_o join detalle_venta_o on ven_id_venta=dv_id_venta join articulo_o on art_id_articulo= dv_id_articulo  where ven_fecha between '" + fechaDe + "' and '" + fechaHasta + "' and ven_id_sucursal='" + idSucursal + "'" + filtroHistorial + " group by art_descripcion order by art_descripcion";
+                ganancias = objConexion.buscarGanancias(consulta);
+                pobladaDatos(ganancias, fila);
                 // Written once both passes are in, so a search that finds nothing shows 0.00.
                 txtTotal.Text = Utilerias.toDecimal(totalganancias);
             }

@@ -70,11 +70,11 @@ namespace Punto_venta
                     query = query + " and cli_correo like '%" + MySqlHelper.EscapeString(correo) + "%'";
                 }
                 query += " order by cli_nombre";
-                List<Cliente> list = objConexion.consultaClientes(query);
+                List<Cliente> clientes = objConexion.consultaClientes(query);
                 // The array has 5 slots while the grid has 6 columns. The button column stays
                 // empty because Rows.Add fills columns in order.
                 string[] fila = new string[5];
-                foreach (Cliente item in list)
+                foreach (Cliente item in clientes)
                 {
                     fila[0] = item.IdCliente;
                     fila[1] = item.Nombrecliente;
