@@ -287,7 +287,7 @@ namespace Punto_venta
         public static double parseaadecimal(string cantidad)
         {
             double Valor = 0.00;
-            CultureInfo MXP = new CultureInfo("en-US");
+            CultureInfo enUS = new CultureInfo("en-US");
             try
             {
                 if (cantidad.Contains(","))
@@ -306,7 +306,7 @@ namespace Punto_venta
                         cantidad = cantidad.Replace(",", "");
                     }
                 }
-                Valor = double.Parse(cantidad, MXP);
+                Valor = double.Parse(cantidad, enUS);
             }
             catch (Exception ex)
             {
@@ -427,13 +427,13 @@ namespace Punto_venta
         public static String imprimeFechaFormateada(DateTime fecha, bool hora)
         {
             String fechaFormateada = "";
-            CultureInfo us = new CultureInfo("es-MX");
+            CultureInfo esMX = new CultureInfo("es-MX");
             // The backslashes make "de" literal text instead of format specifiers, and es-MX
             // supplies Spanish month names.
             if (hora)
-                fechaFormateada = fecha.ToString("dd \\de MMMM \\de yyyy HH:mm", us);
+                fechaFormateada = fecha.ToString("dd \\de MMMM \\de yyyy HH:mm", esMX);
             else
-                fechaFormateada = fecha.ToString("dd \\de MMMM \\de yyyy", us);
+                fechaFormateada = fecha.ToString("dd \\de MMMM \\de yyyy", esMX);
             return fechaFormateada;
         }
 
