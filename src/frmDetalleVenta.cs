@@ -102,10 +102,9 @@ namespace Punto_venta
             {
                 dgvDetalleSolo.Width += 15;
             } 
-            // These indexes follow the designer's column order: price, discount and total.
-            dgvDetalleSolo.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvDetalleSolo.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvDetalleSolo.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            colPrecio.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            colDescuento.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            colPrecioFinal.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         }
 
         public void insertaDevolucion(String total, String idArticulo,String nombreusuario,String idDetalleVenta)
@@ -209,8 +208,8 @@ namespace Punto_venta
 
                 if (e.RowIndex >= 0)
                 {
-                    // Column 7 is the "Devoluc." button column. Clicks on other cells are ignored.
-                    if (e.ColumnIndex == 7) { 
+                    // Only the "Devoluc." button column acts. Clicks on other cells are ignored.
+                    if (e.ColumnIndex == colDevolucion.Index) { 
                     try
                     {
 

@@ -123,9 +123,7 @@ namespace Punto_venta
                 if (e.RowIndex < 0)
                     return;
 
-                // Index 11 is colDetalle, the last column added to dgvCorte in the designer;
-                // reordering or inserting columns there changes which click opens the detail.
-                if (e.ColumnIndex == 11)
+                if (e.ColumnIndex == colDetalle.Index)
                 {
                     // The Tipo column shows ven_tipotransaccion as stored, so this compares
                     // against the text the database holds; a stored value of "abono" in lowercase
