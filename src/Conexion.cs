@@ -17,7 +17,7 @@ namespace Punto_venta
             {
                 conexion.Open();
                 MySqlCommand comando = new MySqlCommand(consulta, conexion);
-                int resultados = comando.ExecuteNonQuery();
+                comando.ExecuteNonQuery();
                 conexion.Close();
             }
             catch (Exception exp)
@@ -41,7 +41,7 @@ namespace Punto_venta
             {
                 conexion.Open();
                 MySqlCommand comando = new MySqlCommand(consulta, conexion);
-                int resultados = comando.ExecuteNonQuery();
+                comando.ExecuteNonQuery();
                 valor = comando.LastInsertedId;
             }
             catch (Exception exp)

@@ -127,21 +127,14 @@ namespace Punto_venta
             if (idventa != 0)
             {
 
-                    string sventa = "" ;
-                    string sdevolucion = "";
-                    string sdescuento = "";
-                    sventa = ventaDevolucion;
                     // Commas are swapped for dots so a culture-formatted amount such as "-150,00"
                     // is read by MySQL as a decimal.
-                    sventa = sventa.Replace(",", ".");
-                    sdevolucion = ventaDevolucion;
-                    sdevolucion = sdevolucion.Replace(",",".");
-                    sdescuento = "0.00";
-                    sdescuento = sdescuento.Replace(",",".");
+                    string sdevolucion = ventaDevolucion.Replace(",",".");
+                    string sdescuento = "0.00";
                     
                     String detalleventa = "INSERT INTO detalle_venta_o (dv_id_detalleventa, dv_id_articulo, dv_id_venta, dv_precio, dv_descuento) "+
                         "VALUES (NULL, '" + escapaSql(idArticulo) + "', '" +idventa.ToString() + "', '" +escapaSql(sdevolucion) +"', '" +sdescuento+"')";
-                    long idDetalleVentas = objConexion.ejecutaSentenciaID(detalleventa);
+                    objConexion.ejecutaSentenciaID(detalleventa);
 
                     // The 'devuelto' status is what the grid click handler checks to refuse a
                     // second return of the same line.
@@ -204,8 +197,6 @@ namespace Punto_venta
         {
             try
             {
-                DataGridView datalleVenta = (DataGridView)sender;
-
                 if (e.RowIndex >= 0)
                 {
                     // Only the "Devoluc." button column acts. Clicks on other cells are ignored.
@@ -235,7 +226,6 @@ namespace Punto_venta
 
                             // The line's final total, after discount, is the amount returned.
                             String precio = dgvDetalleSolo.Rows[e.RowIndex].Cells["colPrecioFinal"].Value.ToString();
-                            String descripcion = dgvDetalleSolo.Rows[e.RowIndex].Cells["colDescripcion"].Value.ToString();
                             String idArticulo = dgvDetalleSolo.Rows[e.RowIndex].Cells["colIdArticulo"].Value.ToString();
                             String idDetalleVenta = dgvDetalleSolo.Rows[e.RowIndex].Cells["colIdDetalleVenta"].Value.ToString();
 
