@@ -340,14 +340,12 @@ namespace Punto_venta
                 ticket.LineasGuion();
 
                 int cont = 1;
-                String strid = "";
                 String descrip = "";
                 double cantidad = 0;
                 double precio = 0;
                 double importe = 0;
                 string valorCelda;
                 string tipoceldacolumna;
-                int ancho;
                 foreach (DataGridViewRow dr in dgvVenta.Rows)
                 {
                     // The counter restarts on each row. It counts only visible text-box columns,
@@ -356,7 +354,6 @@ namespace Punto_venta
                     foreach (DataGridViewCell dc in dr.Cells)
                     {
                         tipoceldacolumna = dgvVenta.Columns[dc.ColumnIndex].CellType.Name;
-                        ancho = dgvVenta.Columns[dc.ColumnIndex].Width;
                         if (dc.Visible && tipoceldacolumna == "DataGridViewTextBoxCell")
                         {
                             valorCelda = dc.Value.ToString();
