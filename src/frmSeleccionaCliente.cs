@@ -15,7 +15,7 @@ namespace Punto_venta
     {
         private TextBox txtCorreo;
         private Label label3;
-        private Button btnAgregar;
+        private Button btnBuscar;
         private DataGridView dgvClientes;
         private TextBox txtTelefono;
         private TextBox txtNombre;
@@ -26,7 +26,7 @@ namespace Punto_venta
         private DataGridViewTextBoxColumn colTelefono;
         private DataGridViewTextBoxColumn col_correo;
         private DataGridViewTextBoxColumn colAdeudo;
-        private DataGridViewButtonColumn colEditar;
+        private DataGridViewButtonColumn colSeleccionar;
         private Conexion objConexion = new Conexion();
         private DatosSesion objSesion = null;
         private Cliente objCliente = null;
@@ -92,7 +92,7 @@ namespace Punto_venta
             }
         }
 
-        private void btnAgregar_Click(object sender, EventArgs e)
+        private void btnBuscar_Click(object sender, EventArgs e)
         {
             llenagridClientes(txtNombre.Text, txtTelefono.Text, txtCorreo.Text);
         }
@@ -129,14 +129,14 @@ namespace Punto_venta
             DataGridViewCellStyle estiloAdeudo = new DataGridViewCellStyle();
             txtCorreo = new TextBox();
             label3 = new Label();
-            btnAgregar = new Button();
+            btnBuscar = new Button();
             dgvClientes = new DataGridView();
             colIdCliente = new DataGridViewTextBoxColumn();
             colNombre = new DataGridViewTextBoxColumn();
             colTelefono = new DataGridViewTextBoxColumn();
             col_correo = new DataGridViewTextBoxColumn();
             colAdeudo = new DataGridViewTextBoxColumn();
-            colEditar = new DataGridViewButtonColumn();
+            colSeleccionar = new DataGridViewButtonColumn();
             txtTelefono = new TextBox();
             txtNombre = new TextBox();
             label2 = new Label();
@@ -155,26 +155,26 @@ namespace Punto_venta
             label3.Size = new Size(50, 15);
             label3.TabIndex = 21;
             label3.Text = "Correo";
-            btnAgregar.BackColor = Color.FromArgb(33, 150, 243);
-            btnAgregar.Cursor = Cursors.Hand;
-            btnAgregar.FlatAppearance.BorderSize = 0;
-            btnAgregar.FlatStyle = FlatStyle.Flat;
-            btnAgregar.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            btnAgregar.ForeColor = Color.White;
-            btnAgregar.Location = new Point(60, 181);
-            btnAgregar.Name = "btnAgregar";
-            btnAgregar.Size = new Size(98, 27);
-            btnAgregar.TabIndex = 18;
-            btnAgregar.Text = "Buscar";
-            btnAgregar.UseVisualStyleBackColor = false;
-            btnAgregar.Click += btnAgregar_Click;
+            btnBuscar.BackColor = Color.FromArgb(33, 150, 243);
+            btnBuscar.Cursor = Cursors.Hand;
+            btnBuscar.FlatAppearance.BorderSize = 0;
+            btnBuscar.FlatStyle = FlatStyle.Flat;
+            btnBuscar.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            btnBuscar.ForeColor = Color.White;
+            btnBuscar.Location = new Point(60, 181);
+            btnBuscar.Name = "btnBuscar";
+            btnBuscar.Size = new Size(98, 27);
+            btnBuscar.TabIndex = 18;
+            btnBuscar.Text = "Buscar";
+            btnBuscar.UseVisualStyleBackColor = false;
+            btnBuscar.Click += btnBuscar_Click;
             dgvClientes.AllowUserToAddRows = false;
             dgvClientes.AllowUserToDeleteRows = false;
             dgvClientes.AllowUserToResizeColumns = false;
             dgvClientes.AllowUserToResizeRows = false;
             dgvClientes.BackgroundColor = SystemColors.ButtonHighlight;
             dgvClientes.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dgvClientes.Columns.AddRange(new DataGridViewColumn[] { colIdCliente, colNombre, colTelefono, col_correo, colAdeudo, colEditar });
+            dgvClientes.Columns.AddRange(new DataGridViewColumn[] { colIdCliente, colNombre, colTelefono, col_correo, colAdeudo, colSeleccionar });
             dgvClientes.Location = new Point(60, 222);
             dgvClientes.Name = "dgvClientes";
             dgvClientes.ReadOnly = true;
@@ -203,10 +203,10 @@ namespace Punto_venta
             colAdeudo.HeaderText = "Deuda";
             colAdeudo.Name = "colAdeudo";
             colAdeudo.ReadOnly = true;
-            colEditar.HeaderText = "Selecc.";
-            colEditar.Name = "colEditar";
-            colEditar.ReadOnly = true;
-            colEditar.Width = 50;
+            colSeleccionar.HeaderText = "Selecc.";
+            colSeleccionar.Name = "colSeleccionar";
+            colSeleccionar.ReadOnly = true;
+            colSeleccionar.Width = 50;
             txtTelefono.Location = new Point(60, 100);
             txtTelefono.MaxLength = 20;
             txtTelefono.Name = "txtTelefono";
@@ -237,7 +237,7 @@ namespace Punto_venta
             ClientSize = new Size(638, 530);
             Controls.Add(txtCorreo);
             Controls.Add(label3);
-            Controls.Add(btnAgregar);
+            Controls.Add(btnBuscar);
             Controls.Add(dgvClientes);
             Controls.Add(txtTelefono);
             Controls.Add(txtNombre);

@@ -29,7 +29,7 @@ namespace Punto_venta.Tests
             Apoyo.Control<TextBox>(forma, "txtNombre").Text = "O'Br";
             Apoyo.Control<TextBox>(forma, "txtTelefono").Text = "9876";
             Apoyo.Control<TextBox>(forma, "txtCorreo").Text = "correo";
-            Apoyo.Control<Button>(forma, "btnAgregar").PerformClick();
+            Apoyo.Control<Button>(forma, "btnBuscar").PerformClick();
             Assert.Equal(new[] { "Ana O'Brien" }, Apoyo.Celdas(grid, 1));
 
             // .NET raises a header caption's click with RowIndex -1; Mono's grid does not, so it goes
